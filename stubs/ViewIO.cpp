@@ -312,9 +312,10 @@ Bytes encodePgm(const Image &image, const Options &options) {
   size_t count = image.data.size() / image.depth;
   for (size_t i = 0; i < count; i++) {
     unsigned v = sample(image, i);
-    std::string t = std::to_string(v) + ((i + 1) % image.shape[0] ? " " : "\n");
-    if (ascii) out.insert(out.end(), t.begin(), t.end());
-    else if (image.depth == 2) out.push_back(v >> 8), out.push_back(v & 255);
+    if (ascii) {
+      std::string t = std::to_string(v) + ((i + 1) % image.shape[0] ? " " : "\n");
+      out.insert(out.end(), t.begin(), t.end());
+    } else if (image.depth == 2) out.push_back(v >> 8), out.push_back(v & 255);
     else out.push_back(v);
   }
   return out;
@@ -327,7 +328,8 @@ Image decodeRaw(const Bytes &b, const std::string &name, const Options &options)
   Image image{type == "UINT8" ? 1 : 2, lookup(options, "Shape", "INT64").ints, {}, b};
   size_t size = image.depth;
   for (size_t i = 0; i < image.shape.size(); i++) {
-    size *= std::max<int64_t>(image.shape[i], 0);
+    if (image.shape[i] <= 0) throw Failure("RAW shape has an axis of " + std::to_string(image.shape[i]));
+    size *= image.shape[i];
     image.dims.push_back(std::min<int>(i, SEQUENCE));
   }
   if (size != b.size())
