@@ -160,10 +160,10 @@ public class OptionMap : IDisposable {
   }
 
   /// <summary>
-  /// This hides object.ToString and does not override it, so a call made through an object
-  /// reference does not reach the native text.
+  /// Overrides object.ToString, so a call made through an object reference, or a string format,
+  /// reaches the native text too.
   /// </summary>
-  public string ToString() {
+  public override string ToString() {
     string ret = ViewIOPINVOKE.OptionMap_ToString(swigCPtr);
     if (ViewIOPINVOKE.SWIGPendingException.Pending) throw ViewIOPINVOKE.SWIGPendingException.Retrieve();
     return ret;

@@ -4,6 +4,7 @@
 // options, the log level and the version, and reports each failure through the callbacks that
 // leave an exception pending on the C# side.
 #include <algorithm>
+#include <charconv>
 #include <cstdint>
 #include <cstdio>
 #include <cstdlib>
@@ -158,7 +159,8 @@ std::string describe(const Options &options) {
     if (v.type == "BOOL") out << ' ' << (v.flag ? "true" : "false");
     if (v.type == "STRING") out << ' ' << v.text;
     for (int64_t i : v.ints) out << ' ' << i;
-    for (double f : v.floats) out << ' ' << f;
+    char digits[32];  // a float as its shortest text that reads back the same
+    for (double f : v.floats) out << ' ' << std::string(digits, std::to_chars(digits, digits + sizeof digits, f).ptr);
     out << '\n';
   }
   return out.str();
@@ -190,7 +192,7 @@ Bytes readFile(const std::string &path) {
 
 void writeFile(const std::string &path, const Bytes &data) {
   std::ofstream out(path, std::ios::binary | std::ios::trunc);
-  if (!out || !out.write(reinterpret_cast<const char *>(data.data()), data.size())) throw Failure("cannot write " + path);
+  if (!out || !out.write(reinterpret_cast<const char *>(data.data()), data.size()).flush()) throw Failure("cannot write " + path);
   logInfo("wrote " + path);
 }
 
@@ -204,7 +206,8 @@ std::string base64(const std::string &in) {
   return out;
 }
 
-// One HTTP/1.0 exchange; the answer's body, or a failure that names a status of 400 or more.
+// One HTTP/1.0 exchange; the answer's body, or a failure that names a status of 300 or more, as
+// a redirect is not followed.
 Bytes http(const std::string &method, const std::string &uri, const Bytes *body) {
   std::string rest = uri.substr(7);
   size_t slash = rest.find('/'), colon;
@@ -238,7 +241,7 @@ Bytes http(const std::string &method, const std::string &uri, const Bytes *body)
   close(fd);
   size_t space = answer.find(' '), end = answer.find("\r\n\r\n");
   if (n < 0 || space == npos || end == npos) throw Failure("no HTTP answer from " + uri);
-  if (atoi(answer.c_str() + space + 1) >= 400)
+  if (atoi(answer.c_str() + space + 1) >= 300)
     throw Failure("HTTP status " + answer.substr(space + 1, answer.find("\r\n") - space - 1) + " for " + uri);
   logInfo((body ? "wrote " : "read ") + uri);
   return Bytes(answer.begin() + end + 4, answer.end());

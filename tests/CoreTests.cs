@@ -97,6 +97,7 @@ namespace IOFormat.Tests {
       Assert.Equal(6u, options.Size());
       Assert.False(options.Empty());
       Assert.Equal("Flag true\nName stack\nOne 7\nRange 1.5 2.5\nScale 0.5\nShape 3 2\n", options.ToString());
+      Assert.Equal(options.ToString(), $"{options}");
 
       dynamic copy = general ? new GeneralOptions((GeneralOptions)options) : new OptionMap((OptionMap)options);
       copy.Remove("Flag");
@@ -105,6 +106,8 @@ namespace IOFormat.Tests {
       Assert.True(options.Has("Flag"));
       Assert.Equal(7L, options.GetInt("One"));
       Assert.Equal(5u, copy.Size());
+      copy.SetFloat("Scale", 0.123456789);
+      Assert.Contains("Scale 0.123456789\n", copy.ToString());
     }
 
     [Fact]

@@ -161,6 +161,7 @@ namespace IOFormat.Tests {
       Assert.Contains("Shape and DataType", Assert.Throws<ApplicationException>(() => ViewIO.ReadImage(raw)).Message);
       using (GeneralOptions options = RawOptions())
         Assert.Contains("5 bytes", Assert.Throws<ApplicationException>(() => ViewIO.ReadImage(raw, options)).Message);
+      Assert.Contains("/dev/full", Assert.Throws<ApplicationException>(() => ViewIO.WriteView(image, "/dev/full", "RAW")).Message);
       Assert.Throws<ArgumentNullException>(() => ViewIO.WriteView(null, Path.Combine(folder, "b.pgm")));
       Assert.Contains("truncated.pgm", Assert.Throws<ApplicationException>(() => ViewIO.ReadImage(TestFiles.Write(folder, "truncated.pgm", TestFiles.Pgm(3, 2, 1, 2)))).Message);
     }

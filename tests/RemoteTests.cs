@@ -39,6 +39,8 @@ namespace IOFormat.Tests {
           HttpListenerRequest request = context.Request;
           if (request.Headers["Authorization"] != login) {
             context.Response.StatusCode = 401;
+          } else if (request.Url.AbsolutePath == "/moved.raw") {
+            context.Response.StatusCode = 301;
           } else if (request.HttpMethod == "PUT") {
             var body = new MemoryStream();
             request.InputStream.CopyTo(body);
@@ -70,6 +72,7 @@ namespace IOFormat.Tests {
       Assert.Equal(pgm, TestFiles.Written(image, TestFiles.NewFolder(), "a.pgm"));
       ViewIO.WriteViewToUri(image, root + "b.raw");
       Assert.Equal(new byte[] { 1, 2, 3, 4 }, server.Files["/b.raw"]);
+      Assert.Contains("301", Assert.Throws<ApplicationException>(() => ViewIO.WriteViewToUri(image, root + "moved.raw")).Message);
 
       ViewIO.AddCredentials($"127.0.0.1:{server.Port}", "user", "wrong");
       Assert.Throws<ApplicationException>(() => ViewIO.OpenViewFromUri(root + "a.pgm"));
